@@ -1,0 +1,33 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>A run of the game in-process: the start's own scene, built anew, driven by the same
+/// typed commands, with what it prints captured.</summary>
+public class Play
+{
+    readonly StringWriter output = new StringWriter();
+
+    public Play()
+    {
+        Engine.Out = output;
+        SceneBuilder.Build();
+    }
+
+    /// <summary>Runs the commands and returns what they printed, which holds no [exception] line.</summary>
+    public string Do(params string[] commands)
+    {
+        int start = output.GetStringBuilder().Length;
+        foreach (string command in commands) Program.Execute(command);
+        string printed = output.ToString().Substring(start);
+        Assert.DoesNotContain("[exception]", printed);
+        return printed;
+    }
+
+    public GameObject Find(string path)
+    {
+        return Program.Find(path);
+    }
+}
