@@ -9,6 +9,7 @@ using Xunit;
 public class Play
 {
     readonly StringWriter output = new StringWriter();
+    int mark;
 
     public Play()
     {
@@ -16,12 +17,13 @@ public class Play
         SceneBuilder.Build();
     }
 
-    /// <summary>Runs the commands and returns what they printed, which holds no [exception] line.</summary>
+    /// <summary>Runs the commands and returns what was printed since the last call, which holds no
+    /// [exception] line.</summary>
     public string Do(params string[] commands)
     {
-        int start = output.GetStringBuilder().Length;
         foreach (string command in commands) Program.Execute(command);
-        string printed = output.ToString().Substring(start);
+        string printed = output.ToString().Substring(mark).Replace("\r", "");
+        mark += printed.Length;
         Assert.DoesNotContain("[exception]", printed);
         return printed;
     }
