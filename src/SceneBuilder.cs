@@ -47,6 +47,7 @@ public static partial class SceneBuilder
         navigation.spa = BuildSpa(templates);
         navigation.makeUp = BuildMakeUp(templates);
         navigation.dressUp = BuildDressUp(templates);
+        Engine.Step(); // the first frame, which puts up the launch screen before any command, as the engine does before any touch
     }
 
     static GameObject BuildMainMenu(Transform templates)
