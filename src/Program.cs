@@ -169,6 +169,6 @@ public static class Program
 
     static string Number(float value)
     {
-        return Math.Round(value, 2).ToString("0.##", CultureInfo.InvariantCulture);
+        return (Math.Round(value, 2) + 0.0).ToString("0.##", CultureInfo.InvariantCulture);
     }
 }
