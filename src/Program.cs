@@ -17,6 +17,8 @@ public static class Program
     public static void Main(string[] args)
     {
         SceneBuilder.Build();
+        // The first frame puts up the launch screen before the first command is read.
+        Engine.Step();
         string line;
         while (!Engine.quitRequested && (line = Console.ReadLine()) != null && line.Trim() != "quit")
             Execute(line);
@@ -169,6 +171,7 @@ public static class Program
 
     static string Number(float value)
     {
-        return Math.Round(value, 2).ToString("0.##", CultureInfo.InvariantCulture);
+        // Adding zero turns a rounded negative zero into zero, so that "-0" is never printed.
+        return (Math.Round(value, 2) + 0.0).ToString("0.##", CultureInfo.InvariantCulture);
     }
 }
