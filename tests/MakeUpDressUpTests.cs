@@ -12,9 +12,8 @@ public class MakeUpDressUpTests
     static string ToMakeUp(Play play)
     {
         play.Do("click MainMenu/PlayButton", "wait 0.5", "click Selection/Characters/Character3", "wait 1.2");
-        // until the spa lands
-        NavigationManager.instance.ReplaceScene(GameScene.MAKEUP);
-        return play.Do("wait 0.5");
+        for (int step = 0; step < 6; step++) play.Do("click Spa/RightButton");
+        return play.Do("click Spa/NextButton", "wait 0.5");
     }
 
     static string Drag(Play play, string tool, string target)
