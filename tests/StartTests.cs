@@ -160,6 +160,22 @@ public class StartTests
     }
 
     [Fact]
+    public void BadPathsAndUnknownCommandsAreReported()
+    {
+        Play play = new Play();
+        play.Do("wait 0.1");
+        Assert.Equal("unknown command: jump\n", play.Do("jump"));
+        Assert.Equal("no object at MainMenu/Nothing\n", play.Do("click MainMenu/Nothing"));
+        Assert.Equal("no object at Nowhere\n", play.Do("show Nowhere"));
+        Assert.Equal("MainMenu/Title is no button\n", play.Do("click MainMenu/Title"));
+        Assert.Equal("move takes x y or a path to an object\n", play.Do("move 1"));
+        Assert.Equal("MainMenu/Title does not drag\n", play.Do("press MainMenu/Title"));
+        play.Do(Selection, "wait 0.5", "click Selection/Buttons/Left");
+        Assert.Equal("Selection/Buttons/Left is off\n", play.Do("click Selection/Buttons/Left"));
+        Assert.Equal("Templates/MainMenu/PlayButton is not active\n", play.Do("click Templates/MainMenu/PlayButton"));
+    }
+
+    [Fact]
     public void AppLovinFactoryHandsOutTheOneSharedClient()
     {
         Assert.Same(AppLovinClient.Instance, AppLovinClientFactory.AppLovinInstance());
