@@ -10,7 +10,7 @@ using UnityEngine;
 public class iTween : MonoBehaviour
 {
     public enum EaseType { linear, easeOutBack, easeInBack, easeOutBounce }
-    public enum LoopType { none, loop, pingPong }
+    public enum LoopType { none, pingPong }
 
     string kind;
     Hashtable args;
@@ -64,7 +64,6 @@ public class iTween : MonoBehaviour
         Apply(from + (to - from) * Ease(p));
         if (p < 0.9999f) return;
         if (Loop == LoopType.pingPong) { Vector3 back = from; from = to; to = back; elapsed = 0f; return; }
-        if (Loop == LoopType.loop) { elapsed = 0f; return; }
         Remove();
         if (args.ContainsKey("oncomplete"))
         {
