@@ -33,12 +33,18 @@ public class MakeUpDressUpTests
         Pick(play, "EyeLash", eyeLash);
         Pick(play, "EyeLens", eyeLens);
         Pick(play, "Crown", "Crown5");
+        Paint(play, 1);
+    }
+
+    /// <summary>The cheek brush, the eye brush and the lipstick of slot n, each dragged onto its target.</summary>
+    static void Paint(Play play, int n)
+    {
         play.Do("click MakeUp/MainGrid/CheekShadeTab");
-        Drag(play, MakeUpGrids + "CheekShadeGrid/ScrollView/Content/Slot1/CheekShadeBrush1", "MakeUp/MakeUpParent/Face/CheekShade");
+        Drag(play, MakeUpGrids + "CheekShadeGrid/ScrollView/Content/Slot" + n + "/CheekShadeBrush" + n, "MakeUp/MakeUpParent/Face/CheekShade");
         play.Do("click MakeUp/MainGrid/EyeShadeTab");
-        Drag(play, MakeUpGrids + "EyeShadeGrid/ScrollView/Content/Slot1/EyeShadeBrush1", "MakeUp/MakeUpParent/Face/EyeShade");
+        Drag(play, MakeUpGrids + "EyeShadeGrid/ScrollView/Content/Slot" + n + "/EyeShadeBrush" + n, "MakeUp/MakeUpParent/Face/EyeShade");
         play.Do("click MakeUp/MainGrid/LipsTab");
-        Drag(play, MakeUpGrids + "LipsGrid/ScrollView/Content/Lipstick1", "MakeUp/MakeUpParent/Face/Lips");
+        Drag(play, MakeUpGrids + "LipsGrid/ScrollView/Content/Lipstick" + n, "MakeUp/MakeUpParent/Face/Lips");
     }
 
     static string Dress(Play play, string tab, string panel, string item)
@@ -111,7 +117,7 @@ public class MakeUpDressUpTests
         {
             play.Do("click MakeUp/MainGrid/" + pick[0] + "Tab");
             string printed = play.Do("click " + MakeUpGrids + pick[0] + "Grid/" + pick[0] + pick[1]);
-            Assert.Contains("[sound] buttonClick\n[sound] sparkleSound\n", printed.Replace("\r", ""));
+            Assert.Contains("[sound] buttonClick\n[sound] sparkleSound\n", printed);
             if (pick[0] == "Hair") Assert.Contains("[sound] perfectHairCut", printed);
             else Assert.Matches(new Regex(Voice, RegexOptions.Multiline), printed);
             Assert.Contains(pick[0] + " sprite=" + pick[2] + " at (" + pick[3] + ")", play.Do("show MakeUp/MakeUpParent"));
@@ -136,13 +142,13 @@ public class MakeUpDressUpTests
                 "move MakeUp/MakeUpParent/Face/" + brush);
             Assert.Contains(brush + "Brush4 at (0,", play.Do("show " + grid + "/" + brush + "Brush4"));
             play.Do("release");
-            Assert.Contains("Slot4 at (500,280)\n        " + brush + "Brush4 at (500,280)", play.Do("show " + grid).Replace("\r", ""));
+            Assert.Contains("Slot4 at (500,280)\n        " + brush + "Brush4 at (500,280)", play.Do("show " + grid));
             Assert.DoesNotContain("NextButton", play.Do("show MakeUp"));
         }
         play.Do("click MakeUp/MainGrid/LipsTab", "press " + MakeUpGrids + "LipsGrid/ScrollView/Content/Lipstick5", "move MakeUp/MakeUpParent/Face/Lips");
-        Assert.Contains("\n  Lipstick5 at (0,100)", play.Do("show " + MakeUpGrids + "LipsGrid").Replace("\r", ""));
+        Assert.Contains("\n  Lipstick5 at (0,100)", play.Do("show " + MakeUpGrids + "LipsGrid"));
         play.Do("release");
-        Assert.Contains("\n  Lipstick5 at (650,280)", play.Do("show " + MakeUpGrids + "LipsGrid/ScrollView/Content").Replace("\r", ""));
+        Assert.Contains("\n  Lipstick5 at (650,280)", play.Do("show " + MakeUpGrids + "LipsGrid/ScrollView/Content"));
         Assert.Contains("NextButton at", play.Do("show MakeUp"));
     }
 
@@ -151,12 +157,7 @@ public class MakeUpDressUpTests
     {
         Play play = new Play();
         ToMakeUp(play);
-        play.Do("click MakeUp/MainGrid/CheekShadeTab");
-        Drag(play, MakeUpGrids + "CheekShadeGrid/ScrollView/Content/Slot2/CheekShadeBrush2", "MakeUp/MakeUpParent/Face/CheekShade");
-        play.Do("click MakeUp/MainGrid/EyeShadeTab");
-        Drag(play, MakeUpGrids + "EyeShadeGrid/ScrollView/Content/Slot2/EyeShadeBrush2", "MakeUp/MakeUpParent/Face/EyeShade");
-        play.Do("click MakeUp/MainGrid/LipsTab");
-        Drag(play, MakeUpGrids + "LipsGrid/ScrollView/Content/Lipstick2", "MakeUp/MakeUpParent/Face/Lips");
+        Paint(play, 2);
         Pick(play, "EarRing", "EarRing7");
         Pick(play, "EyeLash", "EyeLash7");
         Pick(play, "EyeLens", "EyeLens7");
@@ -180,7 +181,7 @@ public class MakeUpDressUpTests
         MakeUpAll(play, "EarRing4", "EyeLash4", "EyeLens4");
         Pick(play, "Hair", "Hair6");
         play.Do("click MakeUp/NextButton", "wait 0.2");
-        string shown = play.Do("show DressUp").Replace("\r", "");
+        string shown = play.Do("show DressUp");
         Assert.Contains("  Character at (-1400,0) off\n    MakeUpParent at (-1400,0)\n      MakeUpParent(Clone) at (-1400,0)\n", shown);
         Assert.Contains("        Hair sprite=hair_6 at (-1400,350)", shown);
         Assert.Contains("        Crown sprite=crown_5 at (-1400,480)", shown);
@@ -250,7 +251,7 @@ public class MakeUpDressUpTests
         Assert.DoesNotContain("WhiteScreen", shown);
         Assert.DoesNotContain("Tab at", shown);
         Assert.Contains("  BackgroundButton at", shown);
-        Assert.Contains("  Character at (-150,0)\n", shown.Replace("\r", ""));
+        Assert.Contains("  Character at (-150,0)\n", shown);
 
         string[] backgrounds = { "1", "2", "3", "4", "5", "1" };
         for (int i = 0; i < backgrounds.Length; i++)
@@ -268,8 +269,8 @@ public class MakeUpDressUpTests
         Assert.Equal(3, flashes);
         Assert.StartsWith("Frame at", play.Do("show DressUp/Frame"));
         printed = play.Do("wait 6.5");
-        Assert.Equal(new[] { "[sound] sparkleSound", "[sound] awesome", "[sound] tada" }, printed.Replace("\r", "").Trim().Split('\n'));
-        shown = play.Do("show DressUp").Replace("\r", "");
+        Assert.Equal(new[] { "[sound] sparkleSound", "[sound] awesome", "[sound] tada" }, printed.Trim().Split('\n'));
+        shown = play.Do("show DressUp");
         Assert.InRange(Fill(shown), 0.93, 0.94); // adding 0.01 a step, the bar may take one step past the score
         Assert.Contains("    PointsText text=\"93\" at", shown);
         Assert.Contains("    WellDone at", shown);
@@ -292,7 +293,7 @@ public class MakeUpDressUpTests
         for (int i = 0; i < 3; i++) play.Do("click DressUp/BackgroundButton");
         play.Do("click DressUp/CameraButton", "wait 1.6");
         printed = play.Do("wait 5");
-        Assert.Equal(new[] { "[sound] sparkleSound", "[sound] ohNo", "[sound] tryAgain" }, printed.Replace("\r", "").Trim().Split('\n'));
+        Assert.Equal(new[] { "[sound] sparkleSound", "[sound] ohNo", "[sound] tryAgain" }, printed.Trim().Split('\n'));
         shown = play.Do("show DressUp/PointsPopUp");
         Assert.InRange(Fill(shown), 0.11, 0.12);
         Assert.Contains("PointsText text=\"11\" at", shown);
