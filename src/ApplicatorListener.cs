@@ -110,8 +110,8 @@ public class ApplicatorListener : MonoBehaviour, IBeginDragHandler, IDragHandler
                 }
                 else if(this.gameObject.tag=="CheekShadeBrush")
                 {
-                    // Cheek and eye brushes climb four levels instead of three, and OnEndDrag does
-                    // not reparent them, so they stay under this ancestor after release.
+                    // Cheek and eye brushes climb four levels instead of three. OnEndDrag does not
+                    // reparent them itself; their onEndDrag handler puts them back in an empty slot.
                     transform.parent = transform.parent.parent.parent.parent;
                     if(onBeginDrag!=null) { onBeginDrag.Invoke(); }
                 }
@@ -327,13 +327,16 @@ public class ApplicatorListener : MonoBehaviour, IBeginDragHandler, IDragHandler
                     {
                         // Clones shrink to 0.3 over 0.6 seconds and are destroyed as the tween
                         // ends. Each clone lowers its GameManager counter by one; for example,
-                        // washing three clones takes a limit of 5 down to 2.
+                        // washing three clones takes a limit of 5 down to 2. Its collider is turned
+                        // off so a shower that leaves and comes back cannot count it twice.
+                        collision.gameObject.GetComponent<BoxCollider2D>().enabled = false;
                         iTween.ScaleTo(collision.gameObject, new Vector3(0.3f, 0.3f, 0.3f), 0.6f);
                         Destroy(collision.gameObject, 0.6f);
                         GameManager.instance.shampooDropLimit--;
                     }
                     else if (collision.gameObject.tag == "ConditionerDropClone")
                     {
+                        collision.gameObject.GetComponent<BoxCollider2D>().enabled = false;
                         iTween.ScaleTo(collision.gameObject, new Vector3(0.3f, 0.3f, 0.3f), 0.6f);
                         Destroy(collision.gameObject, 0.6f);
                         GameManager.instance.conditionerDropLimit--;

@@ -47,7 +47,7 @@ public class MainView : MonoBehaviour
         }	
 	}
 
-    void Destroy()
+    void OnDestroy()
     {
         iTween.Stop();
     }

@@ -351,7 +351,7 @@ public class SoundManager : MonoBehaviour {
             if (!shower.isPlaying)
                 shower.Play();
         }
-        else
+        else if (shower)
             shower.Stop();
     }
 
@@ -362,7 +362,7 @@ public class SoundManager : MonoBehaviour {
             if (!steamer.isPlaying)
                 steamer.Play();
         }
-        else
+        else if (steamer)
             steamer.Stop();
     }
 
@@ -373,7 +373,7 @@ public class SoundManager : MonoBehaviour {
             if (!rub.isPlaying)
                 rub.Play();
         }
-        else
+        else if (rub)
             rub.Stop();
     }
     /// <summary>

@@ -105,7 +105,8 @@ public class SpaTests
         Assert.Null(play.Find("Spa"));
     }
 
-    /// <summary>Bottle onto the hair, sponge rubbed on it, shower over the drops.</summary>
+    /// <summary>Bottle onto the hair, sponge rubbed on it, shower over the drops, off them and back
+    /// while they shrink.</summary>
     static void Wash(Play play, string bottle, string sponge, string foam, string drops, Func<int> counter, string wet, string dry)
     {
         string printed = play.Do("press " + bottle, "move Spa/Character/Drop", "release");
@@ -123,7 +124,7 @@ public class SpaTests
         Assert.StartsWith("WetHair sprite=hair_wet alpha=" + wet + " at", Line(play, "Spa/Character/WetHair"));
         Assert.StartsWith("Hair sprite=hair alpha=" + dry + " at", Line(play, "Spa/Character/Hair"));
 
-        play.Do("press Spa/Shower", "move Spa/Character/HairCollider");
+        play.Do("press Spa/Shower", "move Spa/Character/HairCollider", "move 2000 2000", "move Spa/Character/HairCollider");
         Assert.Equal(0, counter());
         play.Do("wait 0.7", "release");
         Assert.Equal(0, Count(play.Do("show " + drops), "(Clone)"));

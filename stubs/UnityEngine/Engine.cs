@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's player loop. It keeps the scene's root objects and runs frames
-// of a fixed length: Awake, OnEnable, Start, Update and OnDisable, Invoke and InvokeRepeating,
-// 2D collisions, Destroy at the end of the frame or after a delay, and Instantiate copying a
-// hierarchy. The game's start drives it; an exception thrown by a script is printed as one
+// of a fixed length: Awake, OnEnable, Start, Update, OnDisable and OnDestroy, Invoke and
+// InvokeRepeating, 2D collisions, Destroy at the end of the frame or after a delay, and Instantiate
+// copying a hierarchy. The game's start drives it; an exception thrown by a script is printed as one
 // [exception] line and the game goes on.
 using System;
 using System.Collections;
@@ -188,7 +188,11 @@ namespace UnityEngine
         static void MarkDestroyed(GameObject go)
         {
             go.destroyed = true;
-            foreach (Component c in go.components) c.destroyed = true;
+            foreach (Component c in go.components)
+            {
+                if (c is MonoBehaviour mb && mb.awoken) Send(mb, "OnDestroy", null);
+                c.destroyed = true;
+            }
             foreach (Transform child in go.transform.children) MarkDestroyed(child.gameObject);
         }
 
