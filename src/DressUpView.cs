@@ -400,11 +400,11 @@ public class DressUpView : MonoBehaviour {
 	}
 
 	void CheckActivity(){
-		int temp = 0;
+		int counter = 0;
 		for (int i = 0; i < this.tickCounter.Length; i++) {
-			temp += this.tickCounter [i];
+			counter += this.tickCounter [i];
 		}
-		if (temp == 7) {
+		if (counter == 7) {
 			this.nextButton.SetActive (true);
 		}
 	}

@@ -263,7 +263,7 @@ public class MakeUpView : MonoBehaviour {
         SoundManager.instance.PlayButtonClickSound();
         nextButton.SetActive(false);
 
-		GameObject sample = Instantiate (makeUpParent) as GameObject;
+		GameObject sample = Instantiate (makeUpParent);
 
 		GameManager.instance.player.SetCharacterMakeUp (sample);
         NavigationManager.instance.ReplaceScene(GameScene.DRESSUP);

@@ -132,7 +132,7 @@ public class NavigationManager : MonoBehaviour {
 
     GameObject GetGameSceneInstance(GameObject prefab)
     {
-        GameObject loadedScene = Instantiate(prefab) as GameObject;
+        GameObject loadedScene = Instantiate(prefab);
         // Copying the prefab name drops the "(Clone)" suffix that Instantiate adds.
         loadedScene.name = prefab.name;
         // Each scene prefab is expected to have a Canvas on its root, rendering through the main

@@ -53,25 +53,25 @@ public class ParticleManager : MonoBehaviour {
         {
             case "starSparkle":
                 {
-                    GameObject sparkle =Instantiate( starSparkle, loc, Quaternion.identity ) as GameObject;
+                    GameObject sparkle =Instantiate( starSparkle, loc, Quaternion.identity );
 				    // The clone removes itself after 2 seconds, so callers never clean it up.
 				    Destroy( sparkle, 2f );}
                 break;
 		case "pinkSparkle":
 			{
-				GameObject sparkle =Instantiate( pinkSparkle, loc, Quaternion.identity ) as GameObject;
+				GameObject sparkle =Instantiate( pinkSparkle, loc, Quaternion.identity );
 				Destroy( sparkle, 2f );}
 			break;
             case "levelComplete":
                 {
-                    GameObject sparkle =Instantiate( levelComplete, loc, Quaternion.identity ) as GameObject;
+                    GameObject sparkle =Instantiate( levelComplete, loc, Quaternion.identity );
                     // This effect lives 4 seconds, twice as long as the sparkles.
                     Destroy( sparkle, 4f );
                 }
                 break;
             case "simpleSparkle":
                 {
-                    GameObject sparkle =Instantiate( simpleSparkle, loc, Quaternion.identity ) as GameObject;
+                    GameObject sparkle =Instantiate( simpleSparkle, loc, Quaternion.identity );
                     Destroy( sparkle, 2f );
                 }
                 break;

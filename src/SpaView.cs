@@ -782,7 +782,7 @@ public class SpaView : MonoBehaviour {
 			}
 			Vector3 worldPosition = GameManager.instance.contact.point;
 			Vector3 localPosition = transform.InverseTransformPoint(worldPosition);
-			GameObject go = (GameObject)Instantiate (shampooDropPrefab, localPosition, Quaternion.identity);
+			GameObject go = Instantiate (shampooDropPrefab, localPosition, Quaternion.identity);
 			go.transform.SetParent (shampooDropsParent.transform, false);
 			GameManager.instance.shampooDropLimit++;
 		}
@@ -800,7 +800,7 @@ public class SpaView : MonoBehaviour {
 			}
 			Vector3 worldPosition = GameManager.instance.contact.point;
 			Vector3 localPosition = transform.InverseTransformPoint(worldPosition);
-			GameObject go = (GameObject)Instantiate(conditionerDropPrefab, localPosition, Quaternion.identity);
+			GameObject go = Instantiate(conditionerDropPrefab, localPosition, Quaternion.identity);
 			go.transform.SetParent(conditionerDropsParent.transform, false);
 			GameManager.instance.conditionerDropLimit++;
 		}
